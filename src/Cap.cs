@@ -32,7 +32,10 @@ namespace Containers
 		/// <returns></returns>
 		public object Clone()
 		{
-			return null;
+			// The copy gets its own record: copies of the items, as GetItemsInContainer makes them.
+			Cap cap = (Cap) MemberwiseClone();
+			GetItemsInContainer(out cap.ItemsInfo);
+			return cap;
 		}
 
 		#endregion

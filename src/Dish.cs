@@ -28,7 +28,7 @@ namespace Containers
 		/// <returns></returns>
 		public object Clone()
 		{
-			return null;
+			return MemberwiseClone();
 		}
 
 		#endregion

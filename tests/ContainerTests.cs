@@ -171,6 +171,33 @@ public class ContainerTests
 	}
 
 	[Fact]
+	public void CloneIsACopyWithItsOwnItems()
+	{
+		Cap cap = NewCap();
+		ArrayList items = new ArrayList();
+		items.Add(Item(1, 0, 0, false, true));
+		cap.UpdateItemsInContainer(items, false);
+		Cap copy = (Cap) cap.Clone();
+		Assert.Equal("Cap 2", copy.Name);
+		Assert.Equal(3f, copy.Radius);
+		ArrayList got;
+		copy.GetItemsInContainer(out got);
+		Assert.Single(got);
+		copy.Reset();
+		cap.GetItemsInContainer(out got);
+		Assert.Single(got);
+
+		Slide slide = new Slide();
+		slide.Initialize(containerPosition.SLIDE1);
+		Slide sc = (Slide) slide.Clone();
+		Assert.NotSame(slide, sc);
+		Assert.Equal("Slide A", sc.Name);
+		Dish dish = new Dish();
+		dish.Initialize(containerPosition.SAMPLE2);
+		Assert.Equal("PetriDish B", ((Dish) dish.Clone()).Name);
+	}
+
+	[Fact]
 	public void XmlSaveAndLoadKeepsNamesNotesAndWeight()
 	{
 		Cap cap = NewCap();
