@@ -200,10 +200,10 @@ namespace Containers
 				//
 				if (!uvCut || BoundsInContainer(ci))
 				{
-					int indicie = 0;
-					if (ItemInContainer(ci, out indicie))
+					int index = 0;
+					if (ItemInContainer(ci, out index))
 					{
-						CommonTypesParms.DrawItemInfo csc = (CommonTypesParms.DrawItemInfo) ItemsInfo[indicie];
+						CommonTypesParms.DrawItemInfo csc = (CommonTypesParms.DrawItemInfo) ItemsInfo[index];
 						if (uvCut)
 						{
 							// Flags are only OR-ed in, so an item once marked cut or captured
@@ -216,7 +216,7 @@ namespace Containers
 						}
 						// The element is written back after changing csc. This covers DrawItemInfo
 						// being a value type, where csc would be a copy.
-						ItemsInfo[indicie] = csc;
+						ItemsInfo[index] = csc;
 					}
 					else
 					{
