@@ -289,7 +289,6 @@ namespace Containers
 			// PhysicalCoordinateX/Y.
 			bool inBounds = false;
 			// Squaring once lets PointInCircle compare squared distances and skip the square root.
-			// With Radius 10, rsq is 100.
 			float rsq = Radius * Radius;
 		
 			//
